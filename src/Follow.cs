@@ -1,0 +1,53 @@
+/*
+ * Keeps the camera on the Character at z -10, clamped so the orthographic view stays inside
+ * ±sceneXBound by ±sceneYBound; with dontX set, x stays fixed at 0. The view's half-width comes
+ * from the screen aspect, measured once in Start.
+ */
+using UnityEngine;
+
+public class Follow : MonoBehaviour {
+    private GameObject character;
+    private float vertExtent;
+    private float horzExtent;
+
+    public float sceneXBound;
+    public float sceneYBound;
+    public bool dontX = false;
+
+	void Start () {
+        character = GameObject.Find("Character");
+        vertExtent = GetComponent<Camera>().orthographicSize;
+        horzExtent = vertExtent * Screen.width / Screen.height;
+	}
+	
+	void Update () {
+        Vector3 temp = character.transform.position;
+        temp.z = -10;
+
+        if (dontX == false)
+        {
+            // Example: sceneXBound 20 and horzExtent 8.9 keep the camera center between -11.1 and
+            // 11.1.
+            if (temp.x < -sceneXBound + horzExtent)
+            {
+                temp.x = -sceneXBound + horzExtent;
+            }else if (temp.x > sceneXBound - horzExtent)
+            {
+                temp.x = sceneXBound - horzExtent;
+            }
+        }else
+        {
+            temp.x = 0;
+        }
+        if(temp.y > sceneYBound - vertExtent)
+        {
+            temp.y = sceneYBound - vertExtent;
+        }else if (temp.y < -sceneYBound + vertExtent)
+        {
+            temp.y = -sceneYBound + vertExtent;
+        }
+        
+
+        transform.position = temp;
+	}
+}

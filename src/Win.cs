@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Win : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		SoundCotroller.controller.PlayMusic ("Princess");
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.GetMouseButtonDown (0)) {
+			SoundCotroller.controller.PlayEffect("Boop");
+			Destroy (GameObject.Find ("gameManager"));
+			Application.LoadLevel ("Start");
+		}
+	}
+}
