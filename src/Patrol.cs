@@ -40,8 +40,7 @@ public class Patrol : MonoBehaviour {
                         position++;
                     }
                 }
-
-                if (returning)
+                else
                 {
                     if (position == 0)
                     {
