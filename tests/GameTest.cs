@@ -12,6 +12,11 @@ public abstract class GameTest
 {
     protected GameTest()
     {
+        Clear();
+    }
+
+    protected static void Clear()
+    {
         Engine.Reset();
         SoundCotroller.controller = null;
         Stay.inPlace = 0;
