@@ -3,13 +3,6 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
-    private static GameObject Sword()
-    {
-        GameObject sword = Add<Collider2D>("Sword", 100f).gameObject;
-        sword.tag = "PlayerWeapon";
-        return sword;
-    }
-
     [Fact]
     public void SlimeDiesOnTheSecondSwordHit()
     {
@@ -18,7 +11,7 @@ public class EnemyTests : GameTest
         Slime slime = Add<Slime>("Slime");
         slime.gameObject.AddComponent<SpriteRenderer>();
         slime.gameObject.AddComponent<Collider2D>();
-        GameObject sword = Sword();
+        GameObject sword = Weapon("PlayerWeapon");
         Frames();
         Hit(sword, slime);
         Assert.Equal(0, manager.gold);
@@ -57,7 +50,7 @@ public class EnemyTests : GameTest
         Assert.Equal(new Vector3(4f, -0.18f, 0f), Assert.Single(Engine.objects, o => o.name == "Ball(Clone)").transform.position);
         Assert.Equal("SpitterFire", Effect.clip.name);
 
-        GameObject sword = Sword();
+        GameObject sword = Weapon("PlayerWeapon");
         for (int i = 0; i < 4; i++)
         {
             Hit(sword, near);
@@ -81,7 +74,7 @@ public class EnemyTests : GameTest
 
         FireBall back = Add<FireBall>("Fireball", 4f, 3f);
         back.gameObject.AddComponent<Collider2D>();
-        Sword().transform.position = new Vector3(4f, 3f, 0f);
+        Weapon("PlayerWeapon").transform.position = new Vector3(4f, 3f, 0f);
         Frames(10);
         Assert.Equal("PlayerWeapon", back.tag);
         Assert.Equal("FireballDeflect", Effect.clip.name);

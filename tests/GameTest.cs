@@ -55,6 +55,14 @@ public abstract class GameTest
         return character;
     }
 
+    // A bare collider with a tag, such as a sword or a shot, kept out of reach until it hits.
+    protected static GameObject Weapon(string tag)
+    {
+        GameObject weapon = Add<Collider2D>(tag, 100f, 100f).gameObject;
+        weapon.tag = tag;
+        return weapon;
+    }
+
     protected static void Frames(int count = 1)
     {
         for (int i = 0; i < count; i++)

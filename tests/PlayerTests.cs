@@ -59,8 +59,7 @@ public class PlayerTests : GameTest
     {
         Manager manager = GameManager();
         chara character = Character();
-        GameObject shot = Add<Collider2D>("Shot", 100f).gameObject;
-        shot.tag = "EnemyProjectile";
+        GameObject shot = Weapon("EnemyProjectile");
         Frames();
         Hit(shot, character);
         Assert.Equal(90, character.health);
@@ -75,8 +74,7 @@ public class PlayerTests : GameTest
     {
         Manager manager = GameManager();
         chara character = Character();
-        GameObject shot = Add<Collider2D>("Shot", 100f).gameObject;
-        shot.tag = "EnemyProjectile";
+        GameObject shot = Weapon("EnemyProjectile");
         manager.hasShield = true;
         Frames();
         Hit(shot, character);
