@@ -8,9 +8,7 @@ public class EnemyTests : GameTest
     {
         Sound();
         Manager manager = GameManager();
-        Slime slime = Add<Slime>("Slime");
-        slime.gameObject.AddComponent<SpriteRenderer>();
-        slime.gameObject.AddComponent<Collider2D>();
+        Slime slime = Body<Slime>("Slime");
         GameObject sword = Weapon("PlayerWeapon");
         Frames();
         Hit(sword, slime);
@@ -40,9 +38,7 @@ public class EnemyTests : GameTest
         Spitter near = null;
         foreach (float x in new[] { 4f, -4.1f })
         {
-            Spitter spitter = Add<Spitter>("Spitter", x);
-            spitter.gameObject.AddComponent<SpriteRenderer>();
-            spitter.gameObject.AddComponent<Collider2D>();
+            Spitter spitter = Body<Spitter>("Spitter", x);
             spitter.cannonBall = ball;
             near = near ?? spitter;
         }

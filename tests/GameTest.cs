@@ -47,13 +47,16 @@ public abstract class GameTest
 
     protected static Manager GameManager() => Add<Manager>("gameManager");
 
-    protected static chara Character(float x = 0f, float y = 0f)
+    // A script's object as the levels hold it for the player and the mobs: a sprite and a trigger.
+    protected static T Body<T>(string name, float x = 0f) where T : Component, new()
     {
-        chara character = Add<chara>("Character", x, y);
-        character.gameObject.AddComponent<SpriteRenderer>();
-        character.gameObject.AddComponent<Collider2D>();
-        return character;
+        T script = Add<T>(name, x);
+        script.gameObject.AddComponent<SpriteRenderer>();
+        script.gameObject.AddComponent<Collider2D>();
+        return script;
     }
+
+    protected static chara Character() => Body<chara>("Character");
 
     // A bare collider with a tag, such as a sword or a shot, kept out of reach until it hits.
     protected static GameObject Weapon(string tag)

@@ -32,7 +32,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Input.NextFrame();
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in Active<MonoBehaviour>())
             {
                 if (!script.started)
                 {
@@ -41,7 +41,7 @@ namespace UnityEngine
                     Call(script, "Start");
                 }
             }
-            foreach (MonoBehaviour script in Scripts())
+            foreach (MonoBehaviour script in Active<MonoBehaviour>())
             {
                 if (script.started)
                 {
@@ -74,15 +74,16 @@ namespace UnityEngine
             }
         }
 
-        private static List<MonoBehaviour> Scripts()
+        // The components of one kind on the active objects, as they stand when called.
+        private static List<T> Active<T>()
         {
-            return objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
+            return objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<T>()).ToList();
         }
 
         // Two colliders touch while their centres lie within the sum of their radii.
         private static void Touch()
         {
-            List<Collider2D> colliders = objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<Collider2D>()).ToList();
+            List<Collider2D> colliders = Active<Collider2D>();
             HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
