@@ -2,7 +2,7 @@
  * Drives the HUD each frame from the shared Manager and the Character object. The health slider
  * shows the chara health, the potion button is shown only while potions remain, and the shield bar
  * is shown and fed the chara shield only once a shield is owned. UseHeathPotion refills health to
- * 100 and spends one potion, and does nothing when none are left.
+ * 100 and spends one potion, and does nothing when none are left or the Character is absent.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -23,8 +23,7 @@ public class HealthBar : MonoBehaviour {
     }
 	
 	void Update () {
-        // Looked up again every frame because the Character can be absent; only the health read is
-        // guarded against null.
+        // Looked up again every frame because the Character can be absent.
         player = GameObject.Find("Character");
         if(player != null){
             healthSlider.value = player.GetComponent<chara>().health;
@@ -42,13 +41,16 @@ public class HealthBar : MonoBehaviour {
         }else
         {
             shieldSlider.SetActive(true);
-            shieldSlider.GetComponent<Slider>().value = player.GetComponent<chara>().shield;
+            if (player != null)
+            {
+                shieldSlider.GetComponent<Slider>().value = player.GetComponent<chara>().shield;
+            }
         }
 	}
 
     public void UseHeathPotion()
     {
-        if (gameManager.GetComponent<Manager>().numOfHeathPot > 0)
+        if (player != null && gameManager.GetComponent<Manager>().numOfHeathPot > 0)
         {
             player.GetComponent<chara>().health = 100;
             gameManager.GetComponent<Manager>().numOfHeathPot--;

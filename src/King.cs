@@ -8,6 +8,7 @@ using UnityEngine;
 
 public class King : MonoBehaviour {
     private GameObject gameManager;
+    private Collider2D player;
 
 	// Use this for initialization
 	void Start () {
@@ -19,10 +20,16 @@ public class King : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        gameManager.GetComponent<Manager>().tipText = "Press e to Interact";
+        if (other.gameObject.tag == "Player")
+        {
+            player = other;
+            gameManager.GetComponent<Manager>().tipText = "Press e to Interact";
+        }
     }
 
-    void OnTriggerStay2D(Collider2D other)
+    // Called from Update, as a key press lasts one frame and the physics step may miss it or see
+    // it twice.
+    void Interact(Collider2D other)
     {
         if (other.gameObject.tag == "Player" && Input.GetKeyDown("e"))
         {
@@ -31,10 +38,12 @@ public class King : MonoBehaviour {
             {
                 gameManager.GetComponent<Manager>().tipText = "Please save my daughter! Fiends have her captured up north!";
                 gameManager.GetComponent<Manager>().questGiven = true;
+                return;
             }
-            // Runs whether or not the quest was given, so any first talk after the rescue pays
-            // 1000 and sets questAccepted; later talks fall to the thank-you line.
-            if (gameManager.GetComponent<Manager>().princessSaved && !gameManager.GetComponent<Manager>().questAccepted)
+            // The first talk after a rescue the king asked for pays 1000 and sets questAccepted;
+            // later talks fall to the thank-you line.
+            if (gameManager.GetComponent<Manager>().princessSaved && !gameManager.GetComponent<Manager>().questAccepted &&
+                gameManager.GetComponent<Manager>().questGiven)
             {
                 gameManager.GetComponent<Manager>().tipText = "Thank you for saving my Daughter! Here is your reward.";
                 gameManager.GetComponent<Manager>().gold += 1000;
@@ -50,8 +59,7 @@ public class King : MonoBehaviour {
                 gameManager.GetComponent<Manager>().gold += 2000;
                 gameManager.GetComponent<Manager>().questAccepted = true;
             }
-            // Checked last, so on the press that just set questGiven above, this reminder
-            // immediately replaces the first line.
+            // Later talks before the rescue get this reminder.
             if (gameManager.GetComponent<Manager>().questGiven && !gameManager.GetComponent<Manager>().princessSaved)
             {
                 gameManager.GetComponent<Manager>().tipText = "I beg of you to save my Daughter! She is held captive up North";
@@ -61,11 +69,18 @@ public class King : MonoBehaviour {
 
     void OnTriggerExit2D(Collider2D other)
     {
-        gameManager.GetComponent<Manager>().tipText = string.Empty;
+        if (other == player)
+        {
+            player = null;
+            gameManager.GetComponent<Manager>().tipText = string.Empty;
+        }
     }
 	
 	// Update is called once per frame
 	void Update () {
-	
+        if (player != null)
+        {
+            Interact(player);
+        }
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Holds game state on one object kept across scene loads: the first instance persists, and later
- * copies destroy themselves in Start. Setting playerAlive false destroys it and clears the static
+ * copies hide and destroy themselves in Awake, before any Start can find them. Setting playerAlive false destroys it and clears the static
  * flag, so the next scene's copy takes over.
  */
 using UnityEngine;
@@ -23,10 +23,11 @@ public class Manager : MonoBehaviour {
     public string levelFrom;
 
 
-	void Start () {
+	void Awake () {
 
         if (managerInPlace)
         {
+            gameObject.SetActive(false);
             Destroy(gameObject);
         }
         else

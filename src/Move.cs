@@ -27,14 +27,14 @@ public class Move : MonoBehaviour {
         {
             animator.SetBool("isMovingForward", false);
 
-            // The up and down flags are set here, but each is cleared only when vertical input
-            // stops, so both can be true after switching direction.
             if(move.y < 0)
             {
                 animator.SetBool("isMovingDownward", true);
+                animator.SetBool("isMovingUpward", false);
             }else if(move.y > 0)
             {
                 animator.SetBool("isMovingUpward", true);
+                animator.SetBool("isMovingDownward", false);
             }else
             {
                 animator.SetBool("isMovingDownward", false);

@@ -7,6 +7,7 @@ using UnityEngine;
 
 public class Princess : MonoBehaviour {
     private GameObject gameManager;
+    private Collider2D player;
 
 	void Start () {
         gameManager = GameObject.Find("gameManager");
@@ -18,10 +19,16 @@ public class Princess : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        gameManager.GetComponent<Manager>().tipText = "Press e to Interact";
+        if (other.gameObject.tag == "Player")
+        {
+            player = other;
+            gameManager.GetComponent<Manager>().tipText = "Press e to Interact";
+        }
     }
 
-    void OnTriggerStay2D(Collider2D other)
+    // Called from Update, as a key press lasts one frame and the physics step may miss it or see
+    // it twice.
+    void Interact(Collider2D other)
     {
         if(other.gameObject.tag == "Player" && Input.GetKeyDown("e"))
         {
@@ -40,11 +47,18 @@ public class Princess : MonoBehaviour {
 
     void OnTriggerExit2D(Collider2D other)
     {
-        gameManager.GetComponent<Manager>().tipText = string.Empty;
+        if (other == player)
+        {
+            player = null;
+            gameManager.GetComponent<Manager>().tipText = string.Empty;
+        }
     }
 	
 	// Update is called once per frame
 	void Update () {
-	
+        if (player != null)
+        {
+            Interact(player);
+        }
 	}
 }

@@ -35,6 +35,7 @@ public class Slime : MonoBehaviour {
             gameManager.GetComponent<Manager>().mobsKilled += 1;
             gameManager.GetComponent<Manager>().gold += 2;
             renderer.color = new Color(100f, 0f, 0f, 1f);
+            GetComponent<Collider2D>().enabled = false;
             Destroy(gameObject, 0.25f);
         }
     }

@@ -40,6 +40,7 @@ public class Spitter : MonoBehaviour {
             gameManager.GetComponent<Manager>().mobsKilled += 1;
             gameManager.GetComponent<Manager>().gold += 20;
             renderer.color = new Color(100f, 0f, 0f, 1f);
+            GetComponent<Collider2D>().enabled = false;
             Destroy(gameObject, 0.25f);
         }
     }

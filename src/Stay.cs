@@ -14,6 +14,7 @@ public class Stay : MonoBehaviour {
         if (inPlace >= 2)
         {
             Destroy(gameObject);
+            enabled = false;
         }else
         {
             DontDestroyOnLoad(this);

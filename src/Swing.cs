@@ -15,6 +15,7 @@ public class Swing : MonoBehaviour {
         if(gameManager.GetComponent<Manager>().hasSword == false)
         {
             Destroy(gameObject);
+            enabled = false;
         }else
         {
             animator = GetComponent<Animator>();

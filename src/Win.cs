@@ -11,7 +11,7 @@ public class Win : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
 			SoundCotroller.controller.PlayEffect("Boop");
-			Destroy (GameObject.Find ("gameManager"));
+			GameObject.Find ("gameManager").GetComponent<Manager>().playerAlive = false;
 			Application.LoadLevel ("Start");
 		}
 	}

@@ -54,6 +54,7 @@ public class EnemyTests : GameTest
         Assert.Equal(9, plains.numOfMobs);
         Hit(sword, near);
         Assert.Equal("SpitterDeath", Effect.clip.name);
+        Hit(sword, near);
         Assert.Equal(8, plains.numOfMobs);
         Assert.Equal(20, manager.gold);
     }

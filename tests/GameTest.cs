@@ -66,12 +66,16 @@ public abstract class GameTest
         return weapon;
     }
 
+    // A script that throws fails the test: the stand-in writes the exception out and goes on.
     protected static void Frames(int count = 1)
     {
+        System.IO.StringWriter errors = new System.IO.StringWriter();
+        System.Console.SetError(errors);
         for (int i = 0; i < count; i++)
         {
             Engine.Frame();
         }
+        Assert.Equal(string.Empty, errors.ToString());
     }
 
     // One touch of weapon on target: they meet for a frame, then part for one.

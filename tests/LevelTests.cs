@@ -127,13 +127,19 @@ public class LevelTests : GameTest
     {
         Sound();
         GameManager();
+        Add<Stay>("HUD");
         Add<Win>("Win");
         Frames();
         Assert.Equal("Princess", Music.clip.name);
         Input.Click(0);
-        Frames();
+        Frames(2);
         Assert.Equal("Boop", Effect.clip.name);
         Assert.Null(GameObject.Find("gameManager"));
+        Assert.Null(GameObject.Find("HUD"));
         Assert.Equal("Start", Application.loadedLevelName);
+
+        Manager next = GameManager();
+        Frames();
+        Assert.Same(next.gameObject, GameObject.Find("gameManager"));
     }
 }

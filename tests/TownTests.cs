@@ -74,7 +74,7 @@ public class TownTests : GameTest
         Input.Press("e");
         Frames();
         Assert.True(manager.questGiven);
-        Assert.Equal("I beg of you to save my Daughter! She is held captive up North", manager.tipText);
+        Assert.Equal("Please save my daughter! Fiends have her captured up north!", manager.tipText);
 
         manager.princessSaved = true;
         Input.Press("e");

@@ -43,7 +43,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in Active<MonoBehaviour>())
             {
-                if (script.started)
+                if (script.started && script.enabled)
                 {
                     Call(script, "Update");
                 }
@@ -83,7 +83,7 @@ namespace UnityEngine
         // Two colliders touch while their centres lie within the sum of their radii.
         private static void Touch()
         {
-            List<Collider2D> colliders = Active<Collider2D>();
+            List<Collider2D> colliders = Active<Collider2D>().Where(c => c.enabled).ToList();
             HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {

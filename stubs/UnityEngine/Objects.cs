@@ -141,7 +141,13 @@ namespace UnityEngine
         }
     }
 
-    public class MonoBehaviour : Component
+    // A disabled script gets no Update, and a disabled collider no contacts.
+    public class Behaviour : Component
+    {
+        public bool enabled = true;
+    }
+
+    public class MonoBehaviour : Behaviour
     {
         internal bool awoken;
         internal bool started;

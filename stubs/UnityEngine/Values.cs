@@ -133,7 +133,7 @@ namespace UnityEngine
         public Color color = new Color(1f, 1f, 1f, 1f);
     }
 
-    public class Collider2D : Component
+    public class Collider2D : Behaviour
     {
         public float radius = 0.5f;
     }
