@@ -8,7 +8,7 @@ using UnityEngine;
 
 public class King : MonoBehaviour {
     private GameObject gameManager;
-    private Collider2D player;
+    private bool inRange;
 
 	// Use this for initialization
 	void Start () {
@@ -22,16 +22,16 @@ public class King : MonoBehaviour {
     {
         if (other.gameObject.tag == "Player")
         {
-            player = other;
             gameManager.GetComponent<Manager>().tipText = "Press e to Interact";
+            inRange = true;
         }
     }
 
     // Called from Update, as a key press lasts one frame and the physics step may miss it or see
     // it twice.
-    void Interact(Collider2D other)
+    void Interact()
     {
-        if (other.gameObject.tag == "Player" && Input.GetKeyDown("e"))
+        if (Input.GetKeyDown("e"))
         {
             // Only before the rescue: the first talk hands out the quest.
             if (!gameManager.GetComponent<Manager>().questGiven && !gameManager.GetComponent<Manager>().princessSaved)
@@ -69,18 +69,18 @@ public class King : MonoBehaviour {
 
     void OnTriggerExit2D(Collider2D other)
     {
-        if (other == player)
+        if (other.gameObject.tag == "Player")
         {
-            player = null;
             gameManager.GetComponent<Manager>().tipText = string.Empty;
+            inRange = false;
         }
     }
 	
 	// Update is called once per frame
 	void Update () {
-        if (player != null)
+        if (inRange)
         {
-            Interact(player);
+            Interact();
         }
 	}
 }

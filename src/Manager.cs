@@ -1,7 +1,7 @@
 /*
  * Holds game state on one object kept across scene loads: the first instance persists, and later
- * copies hide and destroy themselves in Awake, before any Start can find them. Setting playerAlive false destroys it and clears the static
- * flag, so the next scene's copy takes over.
+ * copies hide and destroy themselves in Awake, before any Start can find them. Setting playerAlive
+ * false destroys it and clears the static flag, so the next scene's copy takes over.
  */
 using UnityEngine;
 

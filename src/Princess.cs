@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class Princess : MonoBehaviour {
     private GameObject gameManager;
-    private Collider2D player;
+    private bool inRange;
 
 	void Start () {
         gameManager = GameObject.Find("gameManager");
@@ -21,16 +21,16 @@ public class Princess : MonoBehaviour {
     {
         if (other.gameObject.tag == "Player")
         {
-            player = other;
             gameManager.GetComponent<Manager>().tipText = "Press e to Interact";
+            inRange = true;
         }
     }
 
     // Called from Update, as a key press lasts one frame and the physics step may miss it or see
     // it twice.
-    void Interact(Collider2D other)
+    void Interact()
     {
-        if(other.gameObject.tag == "Player" && Input.GetKeyDown("e"))
+        if(Input.GetKeyDown("e"))
         {
             if (gameManager.GetComponent<Manager>().questGiven)
             {
@@ -47,18 +47,18 @@ public class Princess : MonoBehaviour {
 
     void OnTriggerExit2D(Collider2D other)
     {
-        if (other == player)
+        if (other.gameObject.tag == "Player")
         {
-            player = null;
             gameManager.GetComponent<Manager>().tipText = string.Empty;
+            inRange = false;
         }
     }
 	
 	// Update is called once per frame
 	void Update () {
-        if (player != null)
+        if (inRange)
         {
-            Interact(player);
+            Interact();
         }
 	}
 }
