@@ -21,33 +21,33 @@ public class Follow : MonoBehaviour {
 	}
 	
 	void Update () {
-        Vector3 temp = character.transform.position;
-        temp.z = -10;
+        Vector3 position = character.transform.position;
+        position.z = -10;
 
         if (dontX == false)
         {
             // Example: sceneXBound 20 and horzExtent 8.9 keep the camera center between -11.1 and
             // 11.1.
-            if (temp.x < -sceneXBound + horzExtent)
+            if (position.x < -sceneXBound + horzExtent)
             {
-                temp.x = -sceneXBound + horzExtent;
-            }else if (temp.x > sceneXBound - horzExtent)
+                position.x = -sceneXBound + horzExtent;
+            }else if (position.x > sceneXBound - horzExtent)
             {
-                temp.x = sceneXBound - horzExtent;
+                position.x = sceneXBound - horzExtent;
             }
         }else
         {
-            temp.x = 0;
+            position.x = 0;
         }
-        if(temp.y > sceneYBound - vertExtent)
+        if(position.y > sceneYBound - vertExtent)
         {
-            temp.y = sceneYBound - vertExtent;
-        }else if (temp.y < -sceneYBound + vertExtent)
+            position.y = sceneYBound - vertExtent;
+        }else if (position.y < -sceneYBound + vertExtent)
         {
-            temp.y = -sceneYBound + vertExtent;
+            position.y = -sceneYBound + vertExtent;
         }
         
 
-        transform.position = temp;
+        transform.position = position;
 	}
 }
