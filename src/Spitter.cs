@@ -14,7 +14,7 @@ public class Spitter : MonoBehaviour {
     GameObject sceneManager;
     GameObject gameManager;
     SpriteRenderer renderer;
-    private float myTime;
+    private float nextCheck;
     private bool flash = false;
     private int delay = 0;
 
@@ -46,12 +46,12 @@ public class Spitter : MonoBehaviour {
     }
 	
 	void Update () {
-        // Each time Time.time passes myTime, a range check runs and myTime steps by rate, so once
-        // myTime has caught up with the clock the checks fall rate seconds apart; a check with the
-        // player out of range still uses up its slot.
-        if (UnityEngine.Time.time > myTime)
+        // Each time Time.time passes nextCheck, a range check runs and nextCheck steps by rate, so
+        // once nextCheck has caught up with the clock the checks fall rate seconds apart; a check
+        // with the player out of range still uses up its slot.
+        if (UnityEngine.Time.time > nextCheck)
         {
-            myTime += rate;
+            nextCheck += rate;
             float distance = Vector3.Distance(character.transform.position, transform.position);
 
             if (distance <= 4.0f)
